@@ -41,9 +41,9 @@ namespace ABB.Robotics
 		public Controller(string dataFile)
 		{
 			this._dataFile = dataFile;
-			if (File.Exists(dataFile))
+			if(File.Exists(dataFile))
 			{
-				foreach (string line in File.ReadAllLines(dataFile))
+				foreach(string line in File.ReadAllLines(dataFile))
 				{
 					string[] pair = line.Split('=');
 					this._data[pair[0]] = pair[1];
@@ -79,13 +79,13 @@ namespace ABB.Robotics
 		/// </summary>
 		public void WriteData(string name, string value)
 		{
-			if (this._isExecuting)
+			if(this._isExecuting)
 			{
 				throw new InvalidOperationException("A program is executing.");
 			}
 			this._data[name] = value;
 			List<string> lines = new List<string>();
-			foreach (KeyValuePair<string, string> pair in this._data)
+			foreach(KeyValuePair<string, string> pair in this._data)
 			{
 				lines.Add(pair.Key + "=" + pair.Value);
 			}
@@ -98,18 +98,18 @@ namespace ABB.Robotics
 		public void ReadCommands(TextReader reader)
 		{
 			string line;
-			while ((line = reader.ReadLine()) != null)
+			while((line = reader.ReadLine()) != null)
 			{
 				CtrlOperatingMode mode = this._operatingMode;
 				bool executing = this._isExecuting;
-				switch (line.Trim())
+				switch(line.Trim())
 				{
 					case "manual": this._operatingMode = CtrlOperatingMode.Manual; break;
 					case "auto": this._operatingMode = CtrlOperatingMode.Auto; break;
 					case "start": this._isExecuting = true; break;
 					case "stop": this._isExecuting = false; break;
 				}
-				if ((mode != this._operatingMode || executing != this._isExecuting) && this.StateChanged != null)
+				if((mode != this._operatingMode || executing != this._isExecuting) && this.StateChanged != null)
 				{
 					this.StateChanged(this, EventArgs.Empty);
 				}
