@@ -93,9 +93,12 @@ namespace ABB.Robotics.Processes.Dispense
 				}
 				finally
 				{
-					// This runs in finally so the static instance is always released, even if
-					// disposing a child throws, which allows a new dialog to be created.
-					DispenseViewTestModes._this = null;
+					// This runs in finally so the live instance is released, even if disposing a
+					// child throws, which allows a new dialog to be created.
+					if(DispenseViewTestModes._this == this)
+					{
+						DispenseViewTestModes._this = null;
+					}
 					base.Dispose(disposing);
 				}
 			}

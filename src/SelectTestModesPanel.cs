@@ -153,10 +153,10 @@ namespace ABB.Robotics.Processes.Dispense
 			}
 			catch(Exception e)
 			{
-				// Parent.Parent is the owning dialog; it is null if the panel is not yet placed
-				// inside a container.
+				// Parent.Parent is the owning dialog; while the panel is not yet placed inside a
+				// container, the error is shown without an owner.
 				GTPUMessageBox.Show(
-					this.Parent.Parent,
+					this.Parent == null ? null : this.Parent.Parent,
 					null, 
 					string.Format(this._tpsRm.GetString("OPTGLD_ERROR_TXT_READDATA"), e.Message),
 					this._tpsRm.GetString("OPTGLD_MANUAL_TXT_ERROR"), 

@@ -98,6 +98,8 @@ namespace Tests
 		{
 			DispenseViewTestModes first = this.Open();
 			DispenseViewTestModes second = new DispenseViewTestModes(new DispenseSystem(this._controller), this._tpsRm);
+			second.Dispose();
+			second = new DispenseViewTestModes(new DispenseSystem(this._controller), this._tpsRm);
 			Assert.Null(Field(second, "_selectTestModesPanel"));
 			first.Menu.MenuItems[0].PerformClick();
 			Assert.True(first.IsDisposed);
@@ -116,6 +118,11 @@ namespace Tests
 			Form box = dialog.OwnedForms[0];
 			Assert.Equal("Error", box.Text);
 			Assert.Equal("The controller's data could not be written: A program is executing.", box.Controls[0].Text);
+			dialog.Dispose();
+			this._dialog = new DispenseViewTestModes(new DispenseSystem(this._controller), this._tpsRm);
+			box = Application.OpenForms[Application.OpenForms.Count - 1];
+			Assert.Equal("Error", box.Text);
+			box.Dispose();
 		}
 	}
 }
