@@ -35,8 +35,6 @@ namespace ABB.Robotics.Processes.Dispense
 		/// </summary>
 		public DispenseMasterDialog(DispenseSystem dispenseSys, TpsResourceManager tpsRM)
 		{
-			this._dispenseSystem	= dispenseSys;
-			this._tpsRm				= tpsRM;
 			this._picDPdrymode.Image	= tpsRM.GetImage("manual_dry_mode_up.png");
 			this._picDPdrymode.Size		= new Size(60, 60);
 			this._picDPdrymode.Location	= new Point(20, 28);
